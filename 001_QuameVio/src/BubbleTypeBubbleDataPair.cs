@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Persistence;
 using QuameVio.BubbleShooter;
 
 /// <summary>

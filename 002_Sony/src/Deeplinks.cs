@@ -74,7 +74,7 @@ namespace Sony {
                 
                 string sku = rewards["sku"].ToString();
                 currentIapRewards = ParseMessageRewards(rewards);
-                int coinReward = rewards.ContainsKey("coins") ? Convert.ToInt32(rewards["coins"]) : 0;
+                int coinReward = currentIapCoinReward = rewards.ContainsKey("coins") ? Convert.ToInt32(rewards["coins"]) : 0;
 
                 string fullSku = "com.telbetra.smurfslostvillage." + sku;
                 if (String.IsNullOrEmpty(sku)) {
@@ -92,12 +92,13 @@ namespace Sony {
                 Analytics.Store_Event(StoreEffectorEnum.ATTEMPT, fullSku, coinReward, currentDeeplinkOrigin);
             }
             else if (link.Contains("iap-")) {
-                string origin = IAM.lastRequestor ?? "Deeplink";
+                string origin = currentDeeplinkOrigin = IAM.lastRequestor ?? "Deeplink";
                 string linkSanitized = link.Replace("iap-", string.Empty);
                 string[] sku_rewards = linkSanitized.Split('-');
 
                 int rewardAmount;
                 if (int.TryParse((sku_rewards[1]).ToString(), out rewardAmount)) {
+                    currentIapCoinReward = rewardAmount;
                     string sku = "com.telbetra.smurfslostvillage." + sku_rewards[0];
                     currentIapRewards = new RewardData();
                     currentIapRewards.boosters.Add(new BoosterTouple(BoosterType.CoinsSingle, Convert.ToInt32(sku_rewards[1]), null, null));

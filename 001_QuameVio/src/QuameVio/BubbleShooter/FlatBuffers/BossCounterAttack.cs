@@ -6,13 +6,13 @@ namespace QuameVio.BubbleShooter.FlatBuffers {
 
 using global::System;
 using global::System.Collections.Generic;
-using global::FlatBuffers;
+using global::Google.FlatBuffers;
 
 public struct BossCounterAttack : IFlatbufferObject
 {
   private Struct __p;
   public ByteBuffer ByteBuffer { get { return __p.bb; } }
-  public void __init(int _i, ByteBuffer _bb) { __p.bb_pos = _i; __p.bb = _bb; }
+  public void __init(int _i, ByteBuffer _bb) { __p = new Struct(_i, _bb); }
   public BossCounterAttack __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public bool Enabled { get { return 0!=__p.bb.Get(__p.bb_pos + 0); } }

@@ -6,7 +6,7 @@ namespace QuameVio.BubbleShooter.FlatBuffers {
 
 using global::System;
 using global::System.Collections.Generic;
-using global::FlatBuffers;
+using global::Google.FlatBuffers;
 
 public struct BubbleData : IFlatbufferObject
 {
@@ -14,7 +14,7 @@ public struct BubbleData : IFlatbufferObject
   public ByteBuffer ByteBuffer { get { return __p.bb; } }
   public static BubbleData GetRootAsBubbleData(ByteBuffer _bb) { return GetRootAsBubbleData(_bb, new BubbleData()); }
   public static BubbleData GetRootAsBubbleData(ByteBuffer _bb, BubbleData obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public void __init(int _i, ByteBuffer _bb) { __p.bb_pos = _i; __p.bb = _bb; }
+  public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public BubbleData __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public short BubbleType { get { int o = __p.__offset(4); return o != 0 ? __p.bb.GetShort(o + __p.bb_pos) : (short)0; } }
@@ -74,7 +74,7 @@ public struct BubbleData : IFlatbufferObject
       short secondaryRandomType = 0,
       bool secondaryIsRandomComplement = false,
       short secondaryRandomComplimentMethod = 0) {
-    builder.StartObject(25);
+    builder.StartTable(25);
     BubbleData.AddItem(builder, itemOffset);
     BubbleData.AddSecondaryRandomComplimentMethod(builder, secondaryRandomComplimentMethod);
     BubbleData.AddSecondaryRandomType(builder, secondaryRandomType);
@@ -103,7 +103,7 @@ public struct BubbleData : IFlatbufferObject
     return BubbleData.EndBubbleData(builder);
   }
 
-  public static void StartBubbleData(FlatBufferBuilder builder) { builder.StartObject(25); }
+  public static void StartBubbleData(FlatBufferBuilder builder) { builder.StartTable(25); }
   public static void AddBubbleType(FlatBufferBuilder builder, short bubbleType) { builder.AddShort(0, bubbleType, 0); }
   public static void AddCol(FlatBufferBuilder builder, short col) { builder.AddShort(1, col, 0); }
   public static void AddRow(FlatBufferBuilder builder, short row) { builder.AddShort(2, row, 0); }
@@ -130,7 +130,7 @@ public struct BubbleData : IFlatbufferObject
   public static void AddSecondaryIsRandomComplement(FlatBufferBuilder builder, bool secondaryIsRandomComplement) { builder.AddBool(23, secondaryIsRandomComplement, false); }
   public static void AddSecondaryRandomComplimentMethod(FlatBufferBuilder builder, short secondaryRandomComplimentMethod) { builder.AddShort(24, secondaryRandomComplimentMethod, 0); }
   public static Offset<BubbleData> EndBubbleData(FlatBufferBuilder builder) {
-    int o = builder.EndObject();
+    int o = builder.EndTable();
     return new Offset<BubbleData>(o);
   }
 };

@@ -6,7 +6,7 @@ namespace QuameVio.BubbleShooter.FlatBuffers
 {
 
 using global::System;
-using global::FlatBuffers;
+using global::Google.FlatBuffers;
 
 public struct WheelLevelData : IFlatbufferObject
 {
@@ -14,7 +14,7 @@ public struct WheelLevelData : IFlatbufferObject
   public ByteBuffer ByteBuffer { get { return __p.bb; } }
   public static WheelLevelData GetRootAsWheelLevelData(ByteBuffer _bb) { return GetRootAsWheelLevelData(_bb, new WheelLevelData()); }
   public static WheelLevelData GetRootAsWheelLevelData(ByteBuffer _bb, WheelLevelData obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public void __init(int _i, ByteBuffer _bb) { __p.bb_pos = _i; __p.bb = _bb; }
+  public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public WheelLevelData __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
   public string CluePrompt { get { int o = __p.__offset(4); return o != 0 ? __p.__string(o + __p.bb_pos) : null; } }
@@ -32,7 +32,7 @@ public struct WheelLevelData : IFlatbufferObject
       float superFillRate = 0.0f,
       float superDrainRate = 0.0f,
       VectorOffset randomLetterBubblesOffset = default(VectorOffset)) {
-    builder.StartObject(5);
+    builder.StartTable(5);
     WheelLevelData.AddRandomLetterBubbles(builder, randomLetterBubblesOffset);
     WheelLevelData.AddSuperDrainRate(builder, superDrainRate);
     WheelLevelData.AddSuperFillRate(builder, superFillRate);
@@ -41,7 +41,7 @@ public struct WheelLevelData : IFlatbufferObject
     return WheelLevelData.EndWheelLevelData(builder);
   }
 
-  public static void StartWheelLevelData(FlatBufferBuilder builder) { builder.StartObject(5); }
+  public static void StartWheelLevelData(FlatBufferBuilder builder) { builder.StartTable(5); }
   public static void AddCluePrompt(FlatBufferBuilder builder, StringOffset cluePromptOffset) { builder.AddOffset(0, cluePromptOffset.Value, 0); }
   public static void AddAnswer(FlatBufferBuilder builder, StringOffset answerOffset) { builder.AddOffset(1, answerOffset.Value, 0); }
   public static void AddSuperFillRate(FlatBufferBuilder builder, float superFillRate) { builder.AddFloat(2, superFillRate, 0.0); }
@@ -50,7 +50,7 @@ public struct WheelLevelData : IFlatbufferObject
   public static VectorOffset CreateRandomLetterBubblesVector(FlatBufferBuilder builder, Offset<RandomLetterTable>[] data) { builder.StartVector(4, data.Length, 4); for (int i = data.Length - 1; i >= 0; i--) builder.AddOffset(data[i].Value); return builder.EndVector(); }
   public static void StartRandomLetterBubblesVector(FlatBufferBuilder builder, int numElems) { builder.StartVector(4, numElems, 4); }
   public static Offset<WheelLevelData> EndWheelLevelData(FlatBufferBuilder builder) {
-    int o = builder.EndObject();
+    int o = builder.EndTable();
     return new Offset<WheelLevelData>(o);
   }
 };

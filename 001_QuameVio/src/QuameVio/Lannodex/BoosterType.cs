@@ -1,0 +1,14 @@
+namespace QuameVio.Lannodex
+{
+    public enum BoosterType
+    {
+        CoinsSingle,
+        ExtraHearts,
+        UnlimitedHearts,
+        Aimline,
+        SuperFill,
+        RainbowBubble,
+        QueueExtend,
+        MoreBubbles
+    }
+}

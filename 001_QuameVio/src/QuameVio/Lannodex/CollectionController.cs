@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace QuameVio.Lannodex
+{
+    /// <summary>
+    /// Marks the Collection screen.
+    /// </summary>
+    public class CollectionController : MonoBehaviour
+    {
+    }
+}
