@@ -6,7 +6,7 @@ namespace Sony {
     /// </summary>
     public static class SonyLog {
         public static void Error(object context, string message) {
-            Debug.LogError("[" + context + "] " + message);
+            LogIt.Error(context, message);
         }
 
         public static void Warning(object context, string message) {
