@@ -42,6 +42,7 @@ public class ColorTests
         for (int i = 0; i < 200; i++)
             picked.Add(randomizer.GetRandomColor());
         Assert.Equal(new HashSet<BubbleColorMask> {red, yellow}, picked);
+        Assert.Equal(colorless, Randomizer(RandomMethod.each, 0, 0).GetRandomColor());
     }
 
     [Fact]
@@ -63,6 +64,7 @@ public class ColorTests
         randomizer.ResetActiveRandomBubble();
         Assert.Equal(blue, randomizer.GetRandomColor());
         Assert.Equal(colorless, randomizer.GetRandomComplementEach());
+        Assert.Equal(colorless, randomizer.GetRandomComplementOnce());
     }
 
     [Fact]

@@ -173,6 +173,7 @@ public class DeeplinkTests
         bool completed = false;
         Deeplinks.ProcessSavedDeeplink(() => completed = true);
         Assert.True(completed);
+        Assert.Null(Record.Exception(() => Deeplinks.ProcessSavedDeeplink(null)));
     }
 
     [Fact]

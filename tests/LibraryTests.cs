@@ -35,7 +35,11 @@ public class LibraryTests
         var seen = new List<string>();
         list.Changed += index => seen.Add(index + "=" + list[index]);
         list[1] = "c";
-        Assert.Equal(new[] {"1=c"}, seen);
+        list.Add("d");
+        list.Insert(0, "z");
+        list.Remove("a");
+        list.RemoveAll(item => item == "z");
+        Assert.Equal(new[] {"1=c", "2=d", "0=z", "1=c", "0=c"}, seen);
     }
 
     public class BubbleProxy : DispatchProxy

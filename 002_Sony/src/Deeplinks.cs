@@ -34,8 +34,8 @@ namespace Sony {
             if(string.IsNullOrEmpty(savedDeeplink) || instance == null) {
                 if(onComplete != null) {
                     onComplete();
-                    return;
                 }
+                return;
             }
             deeplinkPopupOpen = (savedDeeplink == "showShop") || (savedDeeplink == "showSettings");
 
@@ -117,7 +117,7 @@ namespace Sony {
             // Handles deeplinks in the format: "grantRewards-{}-redirectUrl"
             else if (link.Contains("grantRewards-{")) {
                 link = link.Replace("grantRewards-", string.Empty);
-                string[] payloadTokens = link.Split('-');     // Payload will be at index 0. url at index 1.
+                string[] payloadTokens = link.Split(new[] {'-'}, 2);     // Payload will be at index 0. url at index 1.
                 Hashtable rewards = MiniJSON.jsonDecode(payloadTokens[0]) as Hashtable;
 
                 if (rewards == null) {
@@ -142,7 +142,7 @@ namespace Sony {
             // Handles deeplinks in the format: "grantCoins-coinAmount redirectURL"
             else if (link.Contains("grantCoins-")) {
                 link = link.Replace("grantCoins-", string.Empty);
-                string[] linkTokens = link.Split('-');
+                string[] linkTokens = link.Split(new[] {'-'}, 2);
                 int coinAmount = 0;
                 if (int.TryParse(linkTokens[0], out coinAmount)) {
                     SmurfInventory.AddCoins(coinAmount, CoinEffector.GIFTIAM);
@@ -167,7 +167,7 @@ namespace Sony {
             // Handles deeplinks in the format: "grantBooster-boosterType-count redirectURL"
             else if (link.Contains("grantBooster-")) {
                 link = link.Replace("grantBooster-", string.Empty);
-                string[] linkTokens = link.Split('-');        // process the main string
+                string[] linkTokens = link.Split(new[] {'-'}, 3);        // process the main string
 
                 BoosterType boosterType;
                 switch (linkTokens[0])
@@ -196,8 +196,9 @@ namespace Sony {
                 }
 
                 int boosterAmount = 1;
-                if (!int.TryParse(linkTokens[1], out boosterAmount)) {
+                if (linkTokens.Length > 1 && !int.TryParse(linkTokens[1], out boosterAmount)) {
                     SonyLog.Warning(instance, "Cannot parse IAM reward amount.");
+                    boosterAmount = 1;
                 }
                 
                 Scene activeScene = SceneManager.GetActiveScene();
@@ -242,23 +243,35 @@ namespace Sony {
                         break;
 
                     case "showSettings":
-                        cHUDManager.OpenSettingsPopup();
+                        if (cHUDManager != null) {
+                            cHUDManager.OpenSettingsPopup();
+                        } else {
+                            deeplinkPopupOpen = false;
+                        }
                         break;
 
                     case "heartSend":
-                        cHUDManager.HandleLeaderboardButtonClicked();
+                        if (cHUDManager != null) {
+                            cHUDManager.HandleLeaderboardButtonClicked();
+                        }
                         break;
 
                     case "heartReceived":
-                        cHUDManager.OpenMailboxPopup();
+                        if (cHUDManager != null) {
+                            cHUDManager.OpenMailboxPopup();
+                        }
                         break;
 
                     case "startLevel":
-                        cHUDManager.HandleGameplayRequested();
+                        if (cHUDManager != null) {
+                            cHUDManager.HandleGameplayRequested();
+                        }
                         break;
 
                     case "heftysChallenge":
-                        cHUDManager.HandleHeftysChallengeGameplayRequested();
+                        if (cHUDManager != null) {
+                            cHUDManager.HandleHeftysChallengeGameplayRequested();
+                        }
                         break;
 
                     case "mission":
@@ -404,7 +417,9 @@ namespace Sony {
         #region Unique Deeplinks Methods
         void HandleFBConnectReward() {
             CollectionHudManager cHUDManager = FindObjectOfType<CollectionHudManager>();
-            cHUDManager.OpenPurchaseSuccessPopup(fbConnectRewardAmount);
+            if (cHUDManager != null) {
+                cHUDManager.OpenPurchaseSuccessPopup(fbConnectRewardAmount);
+            }
             
             SmurfInventory.AddCoins(fbConnectRewardAmount, CoinEffector.GIFTFBCONNECT);
             LannodexSaveService.Instance.Save(true);

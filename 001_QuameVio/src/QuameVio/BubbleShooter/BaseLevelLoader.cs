@@ -65,7 +65,7 @@ namespace QuameVio.BubbleShooter
 			var fileWithoutExtension = resourcesPath;
 			if (fileWithoutExtension.EndsWith(".txt") || fileWithoutExtension.EndsWith(".bytes"))
 			{
-				fileWithoutExtension = fileWithoutExtension.Replace(".txt", "").Replace(".bytes", "");
+				fileWithoutExtension = fileWithoutExtension.Substring(0, fileWithoutExtension.LastIndexOf('.'));
 			}
 
 			var parentDirectory = Path.GetDirectoryName(resourcesPath);
@@ -94,7 +94,7 @@ namespace QuameVio.BubbleShooter
 
 			if (filename.EndsWith(".txt") || filename.EndsWith(".bytes"))
 			{
-				filename = filename.Replace(".txt", "").Replace(".bytes", "");
+				filename = filename.Substring(0, filename.LastIndexOf('.'));
 			}
 
 			filename += FileExtension;

@@ -236,6 +236,7 @@ namespace QuameVio.BubbleShooter
 			// Worked case: blue 1, red 3, rest 0 gives total 4; a roll of 2.5 passes blue (2.5 >=
 			// 1), drops to 1.5 and lands on red (1.5 < 3).
 			var rand = UnityEngine.Random.Range(0, totalWeight);
+			randomBubble = null;
 
 			for (int i = 0; i < colorWeights.Count; i++)
 			{
@@ -249,7 +250,8 @@ namespace QuameVio.BubbleShooter
 				rand -= colorWeights[i].weight;
 			}
 
-			return randomBubble.Value;
+			// Colorless when every weight is zero and no colour is chosen.
+			return randomBubble ?? BubbleColorMask.colorless;
 		}
 
 		/// <summary>
@@ -314,7 +316,8 @@ namespace QuameVio.BubbleShooter
 				rand -= colorWeights[i].weight;
 			}
 
-			return randomBubbleComplement.Value;
+			// Colorless when every remaining weight is zero, as in GetRandomComplementEach.
+			return randomBubbleComplement ?? BubbleColorMask.colorless;
 		}
 
 		/// <summary>
