@@ -23,9 +23,11 @@ public class ObservedList<T> : List<T>
 	public new void Remove(T item)
 	{
 		int index = IndexOf(item);
-		base.Remove(item);
 		if (index >= 0)
+		{
+			base.RemoveAt(index);
 			Changed.Invoke(index);
+		}
 	}
 
 	public new void AddRange(IEnumerable<T> collection)
