@@ -56,7 +56,7 @@ namespace QuameVio.BubbleShooter
         /// Rebuilds the board from a snapshot, taking prefabs for each bubble type from the given
         /// database.
         /// </summary>
-        void LoadMemento(BoardMemento memento, IBubbleDatabase bubbleDatabse);
+        void LoadMemento(BoardMemento memento, IBubbleDatabase bubbleDatabase);
 
         bool IsValidGridPosition(VectorHex p);
 
@@ -82,7 +82,7 @@ namespace QuameVio.BubbleShooter
         IBubble[] cells { get; }
 
         VectorHex GetIndexFromWorldPoint(Vector2 worldPosition);
-        List<IBubble> GetCells(int lAYER);
+        List<IBubble> GetCells(int layer);
         List<IBubble> GetCells(VectorHex gridPosition);
         void SetCell(int col, int row, IBubble bubble, int layer = 0);
         void RemoveCell(VectorHex gridPosition, int layer = 0);
@@ -115,7 +115,7 @@ namespace QuameVio.BubbleShooter
         int rowCount { get; }
         float GetScrollAmount(int maxRowsOnScreen, bool useLastOccupiedRow = true);
 
-        void Resize(int colCount, int v);
+        void Resize(int colCount, int rowCount);
 
         /// <summary>
         /// Returns false when no free cell is found, and the out position should not be used in
