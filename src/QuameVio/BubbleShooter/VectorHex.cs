@@ -124,8 +124,7 @@ namespace QuameVio.BubbleShooter
 
             try
             {
-                var secondObj = (VectorHex)other;
-                return Equals(secondObj);
+                return Equals((VectorHex)other);
             }
             catch (Exception e)
             {
@@ -197,9 +196,9 @@ namespace QuameVio.BubbleShooter
 
         private static readonly VectorHex m_DownRight = new VectorHex(+0, +1, CoordinateSystem.Axial);
 
-        private static readonly VectorHex DownLeftBacking = new VectorHex(-1, +1, CoordinateSystem.Axial);
+        private static readonly VectorHex m_DownLeft = new VectorHex(-1, +1, CoordinateSystem.Axial);
 
-        private static readonly VectorHex ZeroBacking = new VectorHex(0, 0, CoordinateSystem.Axial);
+        private static readonly VectorHex m_Zero = new VectorHex(0, 0, CoordinateSystem.Axial);
 
         [PublicAPI]
         public static VectorHex Right
@@ -234,13 +233,13 @@ namespace QuameVio.BubbleShooter
         [PublicAPI]
         public static VectorHex DownLeft
         {
-            get { return DownLeftBacking; }
+            get { return m_DownLeft; }
         }
 
         [PublicAPI]
         public static VectorHex Zero
         {
-            get { return ZeroBacking; }
+            get { return m_Zero; }
         }
 
         [PublicAPI]
@@ -304,7 +303,7 @@ namespace QuameVio.BubbleShooter
             sixths = sixths%6;
             // The rotation is done on the offset from the centre, and the centre is added back
             // afterwards.
-            var safePositionData = this - rotationCenter;
+            var offsetFromCenter = this - rotationCenter;
 
 
             switch (rotationDirection)
@@ -315,7 +314,7 @@ namespace QuameVio.BubbleShooter
                         // A single counterclockwise sixth. The cube constructor keeps only its
                         // first and third arguments, so q = -Y and r = -X. Example: Right (1, 0)
                         // becomes UpRight (1, -1).
-                        safePositionData = new VectorHex(-safePositionData.Y, -safePositionData.Z, -safePositionData.X);
+                        offsetFromCenter = new VectorHex(-offsetFromCenter.Y, -offsetFromCenter.Z, -offsetFromCenter.X);
                     }
                     break;
 
@@ -324,12 +323,12 @@ namespace QuameVio.BubbleShooter
                     {
                         // A single clockwise sixth, giving q = -Z and r = -Y. Example: Right (1,
                         // 0) becomes DownRight (0, 1).
-                        safePositionData = new VectorHex(-safePositionData.Z, -safePositionData.X, -safePositionData.Y);
+                        offsetFromCenter = new VectorHex(-offsetFromCenter.Z, -offsetFromCenter.X, -offsetFromCenter.Y);
                     }
                     break;
             }
 
-            return rotationCenter + safePositionData;
+            return rotationCenter + offsetFromCenter;
         }
 
         [PublicAPI]
