@@ -97,11 +97,11 @@ namespace Sony {
                 string[] sku_rewards = linkSanitized.Split('-');
 
                 int rewardAmount;
-                if (int.TryParse((sku_rewards[1]).ToString(), out rewardAmount)) {
+                if (int.TryParse(sku_rewards[1], out rewardAmount)) {
                     currentIapCoinReward = rewardAmount;
                     string sku = "com.telbetra.smurfslostvillage." + sku_rewards[0];
                     currentIapRewards = new RewardData();
-                    currentIapRewards.boosters.Add(new BoosterTouple(BoosterType.CoinsSingle, Convert.ToInt32(sku_rewards[1]), null, null));
+                    currentIapRewards.boosters.Add(new BoosterTouple(BoosterType.CoinsSingle, rewardAmount, null, null));
 
                     SaveRewardAmount(sku, rewardAmount);
 
